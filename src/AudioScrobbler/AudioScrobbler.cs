@@ -1,0 +1,79 @@
+namespace AudioScrobbler
+{
+	using Microsoft.VisualC;
+	using System.Runtime;
+	using System.Runtime.CompilerServices;
+	using LastFM;
+
+	public class AudioScrobbler
+	{
+		/// <summary>
+		/// Static, so subscribers receive status from every instance.
+		/// </summary>
+		private static AudioScrobbler.StatusEventHandler onStatusEvent;
+		private unsafe ScrobSubmitter* _submitter;
+
+		public static event AudioScrobbler.StatusEventHandler OnStatusEvent
+		{
+			// Synchronized on static accessors locks the type, so concurrent subscribes and
+			// unsubscribes don't overwrite each other.
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				onStatusEvent = onStatusEvent + value;
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				onStatusEvent = onStatusEvent - value;
+			}
+		}
+
+		[SpecialName]
+		protected static void raise_OnStatusEvent(StatusEventArgs value0)
+		{
+			// Reading into a local first keeps a concurrent last unsubscribe from nulling the
+			// delegate between check and call.
+			AudioScrobbler.StatusEventHandler handler = onStatusEvent;
+			if (handler != null)
+			{
+				handler(value0);
+			}
+		}
+
+		public unsafe void Term()
+		{
+			Module1.uk(this._submitter);
+		}
+
+		public unsafe int Stop()
+		{
+			int result;
+			result = Module1.uo(this._submitter);
+			return result;
+		}
+
+		public unsafe int Pause()
+		{
+			int result;
+			result = Module1.up(this._submitter);
+			return result;
+		}
+
+		public unsafe int Resume()
+		{
+			int result;
+			result = Module1.uq(this._submitter);
+			return result;
+		}
+
+		public static void FireStatusEvent(StatusEventArgs sea)
+		{
+			AudioScrobbler.raise_OnStatusEvent(sea);
+		}
+
+		public delegate void StatusEventHandler(StatusEventArgs sea);
+
+	}
+
+}
