@@ -13,6 +13,12 @@ namespace AudioScrobbler
 		private static AudioScrobbler.StatusEventHandler onStatusEvent;
 		private unsafe ScrobSubmitter* _submitter;
 
+		public unsafe AudioScrobbler()
+		{
+			this._submitter = (ScrobSubmitter*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(ScrobSubmitter));
+			*this._submitter = new ScrobSubmitter();
+		}
+
 		public static event AudioScrobbler.StatusEventHandler OnStatusEvent
 		{
 			// Synchronized on static accessors locks the type, so concurrent subscribes and
