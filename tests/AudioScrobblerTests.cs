@@ -22,7 +22,7 @@ namespace AudioScrobbler.Tests
 
 		private string Statuses()
 		{
-			return string.Concat(this.statuses.Select(s => s.reqId + " " + s.isError + " " + s.Message + ";"));
+			return string.Concat(this.statuses.Select(s => $"{s.reqId} {s.isError} {s.Message};"));
 		}
 
 		// Plays the desktop client: answers count connections with reply; returns the lines read.
