@@ -54,23 +54,17 @@ namespace AudioScrobbler
 
 		public unsafe int Stop()
 		{
-			int result;
-			result = Module1.uo(this._submitter);
-			return result;
+			return Module1.uo(this._submitter);
 		}
 
 		public unsafe int Pause()
 		{
-			int result;
-			result = Module1.up(this._submitter);
-			return result;
+			return Module1.up(this._submitter);
 		}
 
 		public unsafe int Resume()
 		{
-			int result;
-			result = Module1.uq(this._submitter);
-			return result;
+			return Module1.uq(this._submitter);
 		}
 
 		public static void FireStatusEvent(StatusEventArgs sea)
