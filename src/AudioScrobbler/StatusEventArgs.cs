@@ -21,7 +21,6 @@ namespace AudioScrobbler
 			this.reqId = (b.reqId);
 			this.isError = (b.isError);
 			this.Message = (b.Message);
-			isEventDataPresent = isEventDataPresent;
 		}
 
 		public StatusEventArgs()
@@ -34,7 +33,6 @@ namespace AudioScrobbler
 			this.reqId = (rhs.reqId);
 			this.isError = (rhs.isError);
 			this.Message = (rhs.Message);
-			isEventDataPresent = isEventDataPresent;
 			return this;
 		}
 
