@@ -36,14 +36,14 @@ namespace AudioScrobbler
 		}
 
 		[SpecialName]
-		protected static void raise_OnStatusEvent(StatusEventArgs value0)
+		protected static void raise_OnStatusEvent(StatusEventArgs sea)
 		{
 			// Reading into a local first keeps a concurrent last unsubscribe from nulling the
 			// delegate between check and call.
 			AudioScrobbler.StatusEventHandler handler = onStatusEvent;
 			if (handler != null)
 			{
-				handler(value0);
+				handler(sea);
 			}
 		}
 
