@@ -53,7 +53,7 @@ internal static class Module1
 		*b = *p;
 	}
 
-	/// <summary>Sends command to the desktop client; its answer is the next request's status.</summary>
+	/// <summary>Sends command to the desktop client; its answer is this request's status.</summary>
 	private unsafe static int Send(ScrobSubmitter* s, string command)
 	{
 		StatusEventArgs sea = new StatusEventArgs();
